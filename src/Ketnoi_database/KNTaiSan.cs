@@ -8,7 +8,7 @@ namespace Ketnoi_database
 	{
 		/// <summary>
 		/// Returns null when there is no asset with this code. Every column must be non-NULL,
-		/// because each cast throws on DBNull. Ma_NCC and MaKho must hold int values.
+		/// because each cast throws on DBNull. Ma_NCC and Ma_Kho must hold int values.
 		/// </summary>
 		public static DTTaiSan LayTS(string mats)
 		{
@@ -30,7 +30,7 @@ namespace Ketnoi_database
 				ts.Ngay_Het_Han_BH = (DateTime)dr["Ngay_Het_Han_BH"];
 				ts.Hinh_Thuc_BH = (string)dr["Hinh_Thuc_BH"];
 				ts.Ghi_Chu = (string)dr["Ghi_Chu"];
-				ts.Ma_Kho = (int)dr["MaKho"];
+				ts.Ma_Kho = (int)dr["Ma_Kho"];
 				ts.MaLoaiTS = (string)dr["MaLoaiTS"];
 				ts.MaNV_SoHuu_TS = (string)dr["MaNV_SoHuu_TS"];
 				
