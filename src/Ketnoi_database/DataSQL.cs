@@ -97,8 +97,7 @@ namespace Ketnoi_database
                 command.CommandText = sql;
                 // Returns the number of rows affected. This is 0 when the WHERE clause matches
                 // nothing.
-                int result = command.ExecuteNonQuery();
-                return result;
+                return command.ExecuteNonQuery();
             }
             finally
             {
@@ -113,8 +112,7 @@ namespace Ketnoi_database
                 SqlCommand command = connection.CreateCommand();
                 command.CommandText = sql;
                 command.Parameters.AddRange(parameters);
-                int result = command.ExecuteNonQuery();
-                return result;
+                return command.ExecuteNonQuery();
             }
             finally
             {
@@ -142,8 +140,7 @@ namespace Ketnoi_database
         {
             SqlCommand command = connection.CreateCommand();
             command.CommandText = sql;
-            int result = command.ExecuteNonQuery();
-            return result;
+            return command.ExecuteNonQuery();
         }
         /// <summary>
         /// SqlCommandBuilder generates INSERT, UPDATE and DELETE commands from the SELECT. UPDATE
@@ -157,8 +154,7 @@ namespace Ketnoi_database
             {
                 SqlDataAdapter adapter = new SqlDataAdapter(sql, connection);
                 SqlCommandBuilder builder = new SqlCommandBuilder(adapter);
-                int result = adapter.Update(dt);
-                return result;
+                return adapter.Update(dt);
             }
             finally
             {
