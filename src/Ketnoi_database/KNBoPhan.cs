@@ -74,10 +74,8 @@ namespace Ketnoi_database
 		}
 		public static DataTable LayBangBP()
 		{
-			DataTable dt = null;
 			string query = "SELECT * FROM Bo_Phan";
-			dt = DataSQL.ExecQuery(query);
-			return dt;
+			return DataSQL.ExecQuery(query);
 		}
 		/// <summary>
 		/// Sends the table's added, changed and deleted rows back to Bo_Phan. The SELECT only gives

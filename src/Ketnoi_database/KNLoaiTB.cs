@@ -69,10 +69,8 @@ namespace Ketnoi_database
 		}
 		public static DataTable LayBangLoaiTS()
 		{
-			DataTable dt = null;
 			string query = "SELECT * FROM LoaiTB";
-			dt = DataSQL.ExecQuery(query);
-			return dt;
+			return DataSQL.ExecQuery(query);
 		}
 		/// <summary>
 		/// Writes every pending row change in the table. The rows must still carry their original

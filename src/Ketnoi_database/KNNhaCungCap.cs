@@ -84,10 +84,8 @@ namespace Ketnoi_database
 		}
 		public static DataTable LayBangNCC()
 		{
-			DataTable dt = null;
 			string query = "SELECT * FROM Nha_Cung_Cap";
-			dt = DataSQL.ExecQuery(query);
-			return dt;
+			return DataSQL.ExecQuery(query);
 		}
 		/// <summary>
 		/// Applies all pending row changes to Nha_Cung_Cap and returns the number of rows affected.

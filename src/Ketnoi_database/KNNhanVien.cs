@@ -80,10 +80,8 @@ namespace Ketnoi_database
 		}
 		public static DataTable LayBangNV()
 		{
-			DataTable dt = null;
 			string query = "SELECT * FROM DM_Nhanvien";
-			dt = DataSQL.ExecQuery(query);
-			return dt;
+			return DataSQL.ExecQuery(query);
 		}
 		/// <summary>
 		/// Saves the table's pending row changes to DM_Nhanvien and returns the count of affected

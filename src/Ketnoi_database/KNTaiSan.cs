@@ -106,10 +106,8 @@ namespace Ketnoi_database
 		}
 		public static DataTable LayBangTS()
 		{
-			DataTable dt = null;
 			string query = "SELECT * FROM DM_Taisan";
-			dt = DataSQL.ExecQuery(query);
-			return dt;
+			return DataSQL.ExecQuery(query);
 		}
 		/// <summary>
 		/// Pushes all pending changes in the table to DM_Taisan and returns the number of affected

@@ -72,10 +72,8 @@ namespace Quanlytaisan.Ketnoi_database
 		}
 		public static DataTable LayBangKho()
 		{
-			DataTable dt = null;
 			string query = "SELECT * FROM DM_Kho";
-			dt = DataSQL.ExecQuery(query);
-			return dt;
+			return DataSQL.ExecQuery(query);
 		}
 		/// <summary>
 		/// Applies all pending changes in the table to DM_Kho and returns the number of affected
