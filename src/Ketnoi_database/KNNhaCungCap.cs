@@ -98,11 +98,11 @@ namespace Ketnoi_database
 		/// <summary>
 		/// Fills only Ten_NCC. Returns null when no supplier has that name.
 		/// </summary>
-		public static DTNhaCungCap LayNCCTheoTen(string NCC)
+		public static DTNhaCungCap LayNCCTheoTen(string tenNCC)
 		{
 			DTNhaCungCap ncc = new DTNhaCungCap();
 			string query = "SELECT * FROM Nha_Cung_Cap WHERE Ten_NCC=@Ten_NCC";
-			DataTable dt = DataSQL.ExecQuery(query, DataSQL.ThamSo("@Ten_NCC", NCC));
+			DataTable dt = DataSQL.ExecQuery(query, DataSQL.ThamSo("@Ten_NCC", tenNCC));
 			if (dt.Rows.Count == 0)
 				return null;
 			DataRow dr = dt.Rows[0];
